@@ -46,7 +46,7 @@ namespace Core.BL
         /// Exists only in the XML feed and is not a SQLite column.
         /// </summary>
         [XmlElement("ma")]
-        [DL.SQLite.Ignore]
+        [SQLite.Ignore]
         public string MainAuthor { get; set; }
 
         [XmlAttribute("ty")]
@@ -62,17 +62,17 @@ namespace Core.BL
         public string Room { get; set; }
 
         [XmlElement("pk")]
-        [DL.SQLite.Ignore]
+        [SQLite.Ignore]
         public List<int> PresenterKeys { get; set; }
 
         [XmlIgnore]
-        [DL.SQLite.Ignore]
+        [SQLite.Ignore]
         public List<Person> Presenters { get; set; }
 
         /// <summary>
         /// The chairmen Names
         /// </summary>
-        [DL.SQLite.Ignore]
+        [SQLite.Ignore]
         [XmlIgnore]
         [Obsolete("You should be able to click on each chairmen name and get redirected to the chairmen's details")]
         public string PresenterNames
@@ -96,7 +96,7 @@ namespace Core.BL
             }
         }
 
-        [DL.SQLite.Ignore]
+        [SQLite.Ignore]
         [XmlIgnore]
         public string PresenterAffiliations
         {
@@ -126,7 +126,7 @@ namespace Core.BL
         /// </summary>
         [XmlIgnore]
         [Obsolete("You should be able to click on each chairmen name and get redirected to the chairmen's details")]
-        [DL.SQLite.Ignore]
+        [SQLite.Ignore]
         public string AuthorsNames
         {
             get
@@ -145,7 +145,7 @@ namespace Core.BL
             }
         }
 
-        [DL.SQLite.Ignore]
+        [SQLite.Ignore]
         [XmlIgnore]
         public string AuthorAffiliations
         {
@@ -166,14 +166,14 @@ namespace Core.BL
         }
 
         [XmlElement("ak")]
-        [DL.SQLite.Ignore]
+        [SQLite.Ignore]
         public List<int> AuthorKeys { get; set; }
 
         [XmlIgnore]
-        [DL.SQLite.Ignore]
+        [SQLite.Ignore]
         public List<Person> Authors { get; set; }
 
-        [DL.SQLite.Ignore]
+        [SQLite.Ignore]
         [XmlIgnore]
         public string TimeSlot 
         {

@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Core.BL;
-using Core.DL.SQLite;
+using SQLite;
 using Core.BL.Contracts;
 
 namespace Core.DL

@@ -1,0 +1,8 @@
+namespace Core.BL
+{
+    public enum PersonTypes
+    {
+        Author,
+        Speaker
+    }
+}
