@@ -78,7 +78,7 @@ namespace Core.DL
         }
         
         /// <summary>
-        /// Builds the database path from the folder returned for SpecialFolder.Personal plus a
+        /// Builds the database path from the user's home folder ($HOME) plus a
         /// fixed file name. The file sits in the same place on every launch, so data persists
         /// between runs.
         /// </summary>
@@ -86,8 +86,9 @@ namespace Core.DL
         {
             get
             {
-                    // Just use whatever directory SpecialFolder.Personal returns
-                    string libraryPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal); 
+                    // UserProfile is $HOME; since .NET 8 SpecialFolder.Personal means ~/Documents, and an
+                    // empty path (the current folder) where that folder is missing.
+                    string libraryPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile); 
                     var path = System.IO.Path.Combine(libraryPath, "SoltetorDB.db3");
 
                 return path;
@@ -177,7 +178,7 @@ namespace Core.DL
                 // delete.
                 T item = new T();
                 item.ID = id;
-                return me.Delete<T>(item);
+                return me.Delete(item);
             }
         }
         //it's very fast to ClearTable, but it's also easy to accidentaly do
