@@ -83,7 +83,7 @@ namespace Core.Tests
             Assert.Equal(4, SoltetorDatabase.CountTable<TopicPresentation>());
             Assert.Equal(new[] { 2, 4, 1 }, TopicManager.GetTopics().Select(t => t.Key));
             Assert.Equal(3, Assert.Single(TopicManager.GetSubtopics(1)).Key);
-            Assert.Equal(new[] { null, "7", "12" }, TopicManager.GetPresentationsByTopic(1).Select(p => p.PosterBoardNumber));
+            Assert.Equal(new[] { null, "7", "7", "12" }, TopicManager.GetPresentationsByTopic(1).Select(p => p.PosterBoardNumber));
             Assert.True(TopicManager.GetTopicByKey(3).IsSubtopic);
 
             DataManager.DeleteTopics();

@@ -184,6 +184,7 @@ namespace Core.Tests
 
             Assert.Equal(1, DataManager.DeletePerson(person.ID));
             Assert.Null(DataManager.GetPersonWithKey(1));
+            Assert.Null(DataManager.GetPersonWithKey(1, getSessions: true));
             DataManager.DeletePersons();
             Assert.Equal(0, SoltetorDatabase.CountTable<Person>());
         }
@@ -206,7 +207,8 @@ namespace Core.Tests
         public void StorageInsertsUpdatesReadsCountsDeletesAndClears()
         {
             var room = new Room { Key = 1, Description = "Old" };
-            Assert.Equal(1, SoltetorDatabase.SaveItem(room));
+            int id = SoltetorDatabase.SaveItem(room);
+            Assert.Equal(room.ID, id);
             room.Description = "New";
             Assert.Equal(room.ID, SoltetorDatabase.SaveItem(room));
             Assert.Equal("New", SoltetorDatabase.GetItem<Room>(room.ID).Description);
@@ -217,6 +219,11 @@ namespace Core.Tests
             Assert.Equal(1, SoltetorDatabase.DeleteItem<Room>(room.ID));
             Assert.Null(SoltetorDatabase.GetItem<Room>(room.ID));
             Assert.Equal(0, SoltetorDatabase.DeleteItem<Room>(room.ID));
+            // A failing item rolls its whole batch back, and the next batch saves.
+            Assert.Throws<NullReferenceException>(() => SoltetorDatabase.SaveItems(new[] { new Room { Key = 4 }, null }));
+            Assert.Equal(2, SoltetorDatabase.CountTable<Room>());
+            SoltetorDatabase.SaveItems(new[] { new Room { Key = 5 } });
+            Assert.Equal(3, SoltetorDatabase.CountTable<Room>());
             SoltetorDatabase.ClearTable<Room>();
             Assert.Equal(0, SoltetorDatabase.CountTable<Room>());
         }

@@ -128,9 +128,10 @@ namespace Core.DL
                 }
                 else
                 {
-                    // This branch returns the value of Insert itself, not item.ID as the update
-                    // branch does.
-                    return (me.Insert(item));
+                    // Insert fills item.ID with the new row's ID, which is returned as in the
+                    // update branch.
+                    me.Insert(item);
+                    return item.ID;
                 }
             }
         }
@@ -146,13 +147,22 @@ namespace Core.DL
             {
                 // One transaction around the whole loop lets all rows commit together instead of
                 // one commit per row. The nested SaveItem call takes the same lock again without
-                // blocking, because it is held by the same thread.
+                // blocking, because it is held by the same thread. A failing item rolls the whole
+                // transaction back and the exception is passed on.
                 me.BeginTransaction();
-                foreach (var item in items)
+                try
                 {
-                    SaveItem<T>(item);
+                    foreach (var item in items)
+                    {
+                        SaveItem<T>(item);
+                    }
+                    me.Commit();
                 }
-                me.Commit();
+                catch
+                {
+                    me.Rollback();
+                    throw;
+                }
             }
         }
 
@@ -279,6 +289,8 @@ namespace Core.DL
                 Person result = me.Query<Person>(@"select *
                                                     from Person
                                                     where key = ?", key).FirstOrDefault();
+                if (result == null)
+                    return null;
 
                 if (getSessions)
                 {
@@ -552,13 +564,13 @@ namespace Core.DL
 
         internal static List<Presentation> GetPresentationsByTopicKey(int topicKey)
         {
-            // Grouping by PosterBoardNumber leaves one row per board number. Presentations that
-            // share a number within the topic come back as a single entry.
+            // Grouping by key leaves one row per presentation, even when it is linked to the topic
+            // more than once; presentations that share a board number are all listed.
             return (me.Query<Presentation>(@"select distinct  p.*
                                             from Presentation p
                                             inner join TopicPresentation tp on tp.presentationKey = p.key
                                             where tp.topicKey = ?
-                                            group by p.PosterBoardNumber
+                                            group by p.Key
                                             order by p.PosterBoardNumber, p.Title", topicKey).ToList());
         }
 
