@@ -4,7 +4,7 @@
  * for the first time creates any entity tables that are missing, so the queries can assume the
  * tables exist. The generic methods work on any IBusinessEntity by its ID, and the specific
  * queries join sessions, rooms, session types, people, presentations and topics through their link
- * tables, filling extra display fields from column aliases. Most methods take a single static lock
+ * tables, filling extra display fields from column aliases. Each method takes a single static lock
  * around the connection, and several specific queries load child lists after the main row.
  */
 using System;
@@ -478,13 +478,15 @@ namespace Core.DL
         public static IList<Room> GetRooms()
         {
             // Rooms come back sorted by their description text.
-            return (me.Query<Room>("select * from Room order by Description").ToList());
+            lock (locker)
+                return (me.Query<Room>("select * from Room order by Description").ToList());
         }
 
         public static Room GetRoom(int roomKey)
         {
             // Matches a single key. Gives null when no room has it.
-            return (me.Query<Room>("select * from Room where key = ? order by Description", roomKey).FirstOrDefault());
+            lock (locker)
+                return (me.Query<Room>("select * from Room where key = ? order by Description", roomKey).FirstOrDefault());
         }
 
         /// <summary>
@@ -494,21 +496,24 @@ namespace Core.DL
         /// </summary>
         public static void CreateIndex()
         {
-            // These indexes cover the key columns and the link-table column pairs that the joins
-            // above filter on.
-            me.Query<Session>("create index 'sessionKeyIndex' on Session (key asc)");
-            me.Query<Presentation>("create index 'presentationKeyIndex' on Presentation (key asc)");
-            me.Query<Person>("create index 'personKeyIndex' on Person (key asc)");
-            me.Query<PresentationAuthor>("create index 'authorPresentationIndex' on PresentationAuthor (personKey asc, presentationKey asc)");
-            me.Query<PresentationPerson>("create index 'speakerPresentationIndex' on PresentationPerson (personKey asc, presentationKey asc)");
-            me.Query<Room>("create index 'roomKeyIndex' on Room (key asc)");
-            me.Query<SessionPerson>("create index 'chairmenSessionIndex' on SessionPerson (personKey asc, sessionKey asc)");
-            me.Query<SessionPresentation>("create index 'sessionPresentationIndex' on SessionPresentation (sessionKey asc, presentationKey asc)");
-            me.Query<Topic>("create index 'topicIndex' on Topic(key asc)");
-            me.Query<TopicPresentation>("create index 'topicPresentationIndex' on TopicPresentation(topicKey asc, presentationKey asc)");
-            me.Query<TopicPresentation>("create index 'topicSubtopicIndex' on TopicSubtopic(topicKey asc, subtopicKey asc)");
-            me.Query<StaticData>("create index 'staticDataIndex' on StaticData(key asc)");
-            me.Query<StaticData>("create index 'exhibitorsIndex' on Exhibitor(key asc)");
+            lock (locker)
+            {
+                // These indexes cover the key columns and the link-table column pairs that the joins
+                // above filter on.
+                me.Query<Session>("create index 'sessionKeyIndex' on Session (key asc)");
+                me.Query<Presentation>("create index 'presentationKeyIndex' on Presentation (key asc)");
+                me.Query<Person>("create index 'personKeyIndex' on Person (key asc)");
+                me.Query<PresentationAuthor>("create index 'authorPresentationIndex' on PresentationAuthor (personKey asc, presentationKey asc)");
+                me.Query<PresentationPerson>("create index 'speakerPresentationIndex' on PresentationPerson (personKey asc, presentationKey asc)");
+                me.Query<Room>("create index 'roomKeyIndex' on Room (key asc)");
+                me.Query<SessionPerson>("create index 'chairmenSessionIndex' on SessionPerson (personKey asc, sessionKey asc)");
+                me.Query<SessionPresentation>("create index 'sessionPresentationIndex' on SessionPresentation (sessionKey asc, presentationKey asc)");
+                me.Query<Topic>("create index 'topicIndex' on Topic(key asc)");
+                me.Query<TopicPresentation>("create index 'topicPresentationIndex' on TopicPresentation(topicKey asc, presentationKey asc)");
+                me.Query<TopicPresentation>("create index 'topicSubtopicIndex' on TopicSubtopic(topicKey asc, subtopicKey asc)");
+                me.Query<StaticData>("create index 'staticDataIndex' on StaticData(key asc)");
+                me.Query<StaticData>("create index 'exhibitorsIndex' on Exhibitor(key asc)");
+            }
         }
 
         /// <summary>
@@ -517,41 +522,47 @@ namespace Core.DL
         /// </summary>
         public static void DeleteIndex()
         {
-            me.Query<Session>("drop index if exists 'sessionKeyIndex'");
-            me.Query<Presentation>("drop index if exists 'presentationKeyIndex'");
-            me.Query<Person>("drop index if exists 'personKeyIndex'");
-            me.Query<PresentationAuthor>("drop index if exists 'authorPresentationIndex'");
-            me.Query<PresentationPerson>("drop index if exists 'speakerPresentationIndex'");
-            me.Query<Room>("drop index if exists 'roomKeyIndex'");
-            me.Query<SessionPerson>("drop index if exists 'chairmenSessionIndex'");
-            me.Query<SessionPresentation>("drop index if exists 'sessionPresentationIndex'");
-            me.Query<Topic>("drop index if exists 'topicIndex'");
-            me.Query<TopicPresentation>("drop index if exists 'topicPresentationIndex'");
-            me.Query<TopicPresentation>("drop index if exists 'topicSubtopicIndex'");
-            me.Query<StaticData>("drop index if exists 'staticDataIndex'");
-            me.Query<StaticData>("drop index if exists 'exhibitorsIndex'");
+            lock (locker)
+            {
+                me.Query<Session>("drop index if exists 'sessionKeyIndex'");
+                me.Query<Presentation>("drop index if exists 'presentationKeyIndex'");
+                me.Query<Person>("drop index if exists 'personKeyIndex'");
+                me.Query<PresentationAuthor>("drop index if exists 'authorPresentationIndex'");
+                me.Query<PresentationPerson>("drop index if exists 'speakerPresentationIndex'");
+                me.Query<Room>("drop index if exists 'roomKeyIndex'");
+                me.Query<SessionPerson>("drop index if exists 'chairmenSessionIndex'");
+                me.Query<SessionPresentation>("drop index if exists 'sessionPresentationIndex'");
+                me.Query<Topic>("drop index if exists 'topicIndex'");
+                me.Query<TopicPresentation>("drop index if exists 'topicPresentationIndex'");
+                me.Query<TopicPresentation>("drop index if exists 'topicSubtopicIndex'");
+                me.Query<StaticData>("drop index if exists 'staticDataIndex'");
+                me.Query<StaticData>("drop index if exists 'exhibitorsIndex'");
+            }
         }
 
         public static IEnumerable<Person> GetPersons(PersonTypes personType)
         {
-            // Author lists people linked through PresentationAuthor. Speaker and any other value
-            // fall through to PresentationPerson.
-            switch(personType)
+            lock (locker)
             {
-                case PersonTypes.Author:
-                    // distinct leaves one row per person even when they are linked to many
-                    // presentations. Results are sorted by last name, then first name.
-                    return me.Query<Person>(@"select distinct p.* 
-                                            from Person p
-                                            inner join PresentationAuthor pp on pp.personKey = p.Key
-                                            order by p.LastName, p.FirstName").ToList();
+                // Author lists people linked through PresentationAuthor. Speaker and any other value
+                // fall through to PresentationPerson.
+                switch(personType)
+                {
+                    case PersonTypes.Author:
+                        // distinct leaves one row per person even when they are linked to many
+                        // presentations. Results are sorted by last name, then first name.
+                        return me.Query<Person>(@"select distinct p.* 
+                                                from Person p
+                                                inner join PresentationAuthor pp on pp.personKey = p.Key
+                                                order by p.LastName, p.FirstName").ToList();
 
-                case PersonTypes.Speaker:
-                default:
-                    return me.Query<Person>(@"select distinct p.* 
-                                            from Person p
-                                            inner join PresentationPerson pp on pp.personKey = p.Key
-                                            order by p.LastName, p.FirstName").ToList();
+                    case PersonTypes.Speaker:
+                    default:
+                        return me.Query<Person>(@"select distinct p.* 
+                                                from Person p
+                                                inner join PresentationPerson pp on pp.personKey = p.Key
+                                                order by p.LastName, p.FirstName").ToList();
+                }
             }
         }
 
@@ -559,14 +570,16 @@ namespace Core.DL
         {
             // Only top-level topics, those with IsSubtopic equal to 0. Subtopics are reached
             // through GetSubtopicsByTopicKey.
-            return (me.Query<Topic>("select distinct * from Topic where IsSubtopic = 0 order by SortOrder, Description").ToList());
+            lock (locker)
+                return (me.Query<Topic>("select distinct * from Topic where IsSubtopic = 0 order by SortOrder, Description").ToList());
         }
 
         internal static List<Presentation> GetPresentationsByTopicKey(int topicKey)
         {
             // Grouping by key leaves one row per presentation, even when it is linked to the topic
             // more than once; presentations that share a board number are all listed.
-            return (me.Query<Presentation>(@"select distinct  p.*
+            lock (locker)
+                return (me.Query<Presentation>(@"select distinct  p.*
                                             from Presentation p
                                             inner join TopicPresentation tp on tp.presentationKey = p.key
                                             where tp.topicKey = ?
@@ -578,7 +591,8 @@ namespace Core.DL
         {
             // The subtopics are the Topic rows linked from topicKey through TopicSubtopic.
             // Grouping by key removes duplicates when a subtopic is linked more than once.
-            return (me.Query<Topic>(@"select t.*
+            lock (locker)
+                return (me.Query<Topic>(@"select t.*
                                     from Topic t
                                     inner join TopicSubtopic ts on ts.subtopicKey = t.key
                                     where ts.topicKey = ?
@@ -589,36 +603,42 @@ namespace Core.DL
         internal static Topic GetTopicByKey(int key)
         {
             // Finds a topic by key whether or not it is a subtopic.
-            return (me.Query<Topic>("select * from Topic where key = ? order by SortOrder, Description", key).FirstOrDefault());
+            lock (locker)
+                return (me.Query<Topic>("select * from Topic where key = ? order by SortOrder, Description", key).FirstOrDefault());
         }
 
         internal static List<EventProperties> GetEventProperties()
         {
             // All rows, unfiltered and in table order.
-            return (me.Query<EventProperties>("select * from EventProperties").ToList());
+            lock (locker)
+                return (me.Query<EventProperties>("select * from EventProperties").ToList());
         }
 
         internal static List<StaticData> GetStaticData()
         {
-            return (me.Query<StaticData>("select * from StaticData").ToList());
+            lock (locker)
+                return (me.Query<StaticData>("select * from StaticData").ToList());
         }
 
         internal static StaticData GetStaticDataByKey(int key)
         {
             // The first StaticData row with this key, or null.
-            return (me.Query<StaticData>("select * from StaticData where key=?", key).FirstOrDefault());
+            lock (locker)
+                return (me.Query<StaticData>("select * from StaticData where key=?", key).FirstOrDefault());
         }
 
         internal static IEnumerable<Exhibitor> GetExhibitors()
         {
             // Exhibitors and acknowledgments share the Exhibitor table. The IsAcknowledgment flag,
             // 0 here and 1 below, splits them into the two lists, each sorted by name.
-            return (me.Query<Exhibitor>("select * from Exhibitor where IsAcknowledgment = 0 order by name").ToList());
+            lock (locker)
+                return (me.Query<Exhibitor>("select * from Exhibitor where IsAcknowledgment = 0 order by name").ToList());
         }
 
         internal static IEnumerable<Exhibitor> GetAcknowledgments()
         {
-            return (me.Query<Exhibitor>("select * from Exhibitor where IsAcknowledgment = 1 order by name").ToList());
+            lock (locker)
+                return (me.Query<Exhibitor>("select * from Exhibitor where IsAcknowledgment = 1 order by name").ToList());
         }
         #endregion
     }
