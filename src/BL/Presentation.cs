@@ -112,7 +112,7 @@ namespace Core.BL
                         // separators.
                         if (!string.IsNullOrWhiteSpace(person.Affiliation))
                         {
-                            result.AppendFormat("{0}; ", string.Join(" ", new string[] { person.Affiliation }));
+                            result.AppendFormat("{0}; ", person.Affiliation);
                         }
                     }
                 }
@@ -157,7 +157,7 @@ namespace Core.BL
                 {
                     foreach (Person person in this.Authors)
                     {
-                        result.AppendFormat("{0}; ", string.Join(" ", new string[] { person.Affiliation }));
+                        result.AppendFormat("{0}; ", person.Affiliation);
                     }
                 }
 
